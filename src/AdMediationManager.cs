@@ -1,0 +1,23 @@
+using UnityEngine;
+public class AdMediationManager : MonoBehaviour
+{
+    /// <summary>
+    /// Unity serializes this public field, so Inspector values replace this default.
+    /// </summary>
+    public string adId = string.Empty;
+
+    public AdMediationManager()
+    {
+    }
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    public void ShowMediationTestSuit()
+    {
+        GoogleMobileAdsMediationTestSuite.Api.MediationTestSuite.Show(adId);
+    }
+}
