@@ -34,14 +34,17 @@ namespace Games.Lobby
 
         public void GameOver()
         {
+            AdManager.instance.ShowInterstitial(currentGame);
         }
 
         public void Pause()
         {
+            Time.timeScale = 0;
         }
 
         public void Resume()
         {
+            Time.timeScale = 1;
         }
 
         public IEnumerator LoadGame(string sceneName)

@@ -160,6 +160,7 @@ namespace Games.Lobby
             void Start()
             {
                 instance = this;
+                SceneManager.sceneLoaded += OnSceneLoaded;
             }
             public override void Show()
             {
