@@ -13,7 +13,6 @@ public abstract class PlayerTest : IDisposable
 
     protected PlayerTest()
     {
-        UnityEngine.Random.InitState(7);
         Player.Boot(folder);
     }
 

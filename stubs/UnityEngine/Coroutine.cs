@@ -37,6 +37,7 @@ namespace UnityEngine
         internal readonly MonoBehaviour owner;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done;
+        int frame = -1;
         float resumeAt;
         Func<bool> waiting;
 
@@ -50,7 +51,8 @@ namespace UnityEngine
         {
             if (done) return;
             if (owner.destroyed) { done = true; return; }
-            if (Time.time < resumeAt || (waiting != null && waiting())) return;
+            if (frame == Time.frameCount || Time.time < resumeAt || (waiting != null && waiting())) return;
+            frame = Time.frameCount;
             waiting = null;
             while (stack.Count > 0)
             {

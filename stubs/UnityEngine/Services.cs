@@ -15,15 +15,17 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
+        public static int frameCount { get; private set; }
 
         internal static void Advance(float frame)
         {
+            frameCount++;
             unscaledDeltaTime = frame;
             deltaTime = frame * timeScale;
             unscaledTime += frame;
             time += deltaTime;
         }
-        internal static void Reset() { timeScale = 1; time = unscaledTime = deltaTime = unscaledDeltaTime = 0; }
+        internal static void Reset() { timeScale = 1; time = unscaledTime = deltaTime = unscaledDeltaTime = 0; frameCount = 0; }
     }
 
     public enum KeyCode { None, Escape }
