@@ -110,8 +110,8 @@ namespace UnityEngine
                 invokes.Remove(p);
                 if (!p.owner.destroyed) Call(p.owner, p.method);
             }
-            Tick?.Invoke(Time.deltaTime, Time.unscaledDeltaTime);
-            SceneManager.Tick();
+            try { Tick?.Invoke(Time.deltaTime, Time.unscaledDeltaTime); } catch (Exception e) { Report(e); }
+            try { SceneManager.Tick(); } catch (Exception e) { Report(e); }
             Input.EndFrame();
             DestroyPending();
         }
