@@ -51,6 +51,11 @@ namespace Games.Lobby
             });
         }
 
+        public bool IsRewardedVideoLoaded()
+        {
+            return rewardedAd != null && rewardedAd.CanShowAd();
+        }
+
         public void ShowInterstitial()
         {
             if (interstitial != null && interstitial.CanShowAd())

@@ -238,6 +238,7 @@ namespace Games.TwoZeroFourEight
 
 		private void OnRateUs()
 		{
+			Application.OpenURL("https://play.google.com/store/apps/details?id=" + Application.identifier);
 		}
 
 		private void OnPausePress()
