@@ -128,8 +128,8 @@ public static class Player
             foreach (GameObject g in Tree(child.gameObject)) yield return g;
     }
 
-    /// <summary>The screen in words: the active objects under the path with their texts, fills and
-    /// switched-off parts.</summary>
+    /// <summary>The screen in words: the active objects under the path with their places (x,y from their
+    /// parent), texts, fills and switched-off parts.</summary>
     public static string Show(string path)
     {
         var text = new StringBuilder();
@@ -142,6 +142,8 @@ public static class Player
     {
         if (!go.activeInHierarchy) return;
         text.Append(new string(' ', depth * 2)).Append(go.name);
+        Vector3 at = go.transform.localPosition;
+        if (at.x != 0 || at.y != 0) text.Append(" at ").Append(string.Format(CultureInfo.InvariantCulture, "{0:0.##},{1:0.##}", at.x, at.y));
         foreach (Component c in go.GetComponents<Component>())
         {
             object value = c.GetType().GetField("text")?.GetValue(c);
