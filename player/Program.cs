@@ -48,6 +48,7 @@ public static class Player
                 case "tap": Tap(words[1]); break;
                 case "swipe": Gesture.Swipe(Direction(words[1])); break;
                 case "key": Input.keyDown = KeyCode.Escape; break;
+                case "network": Application.internetReachability = words[1] == "off" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; break;
                 case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
                 case "show": Console.Write(Show(words.Length > 1 ? words[1] : null)); break;
                 default: Console.WriteLine("unknown command: " + words[0]); break;
@@ -76,10 +77,13 @@ public static class Player
         throw new ArgumentException("no object " + path);
     }
 
-    /// <summary>What a button does: calls the method on the component that has it.</summary>
+    /// <summary>What a button does: calls the method on the component that has it, unless a CanvasGroup
+    /// over it blocks no raycasts.</summary>
     static void Click(GameObject go, string method, string arg)
     {
         if (!go.activeInHierarchy) throw new InvalidOperationException(go.name + " is not active");
+        for (Transform t = go.transform; t != null; t = t.parent)
+            if (t.GetComponent<CanvasGroup>() is CanvasGroup group && !group.blocksRaycasts) throw new InvalidOperationException(go.name + " takes no input now");
         foreach (Component c in go.GetComponents<Component>())
         {
             MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));

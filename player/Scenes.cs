@@ -9,6 +9,7 @@ public static partial class Scenes
     public static void Register()
     {
         SceneManager.Register("Lobby", Lobby);
+        SceneManager.Register("WORDGAME_Game", WordGame);
         foreach (string name in new[] { "HomeHexaPuzzle", "HomeRollTheBall", "MainMenuHappyGlass", "Game6", "Game7", "Game8" })
             SceneManager.Register(name, () => Make(name, null));
     }

@@ -9,7 +9,7 @@ namespace Games.WordGame
     /// Reward pop-up that shows a gem amount. On collect, a gem effect flies to the counter and the
     /// amount is credited only once it lands.
     /// </summary>
-    public class PopUpReward : UIPopUPMenu
+    public class PopUpReward : UIPopUpMenu
     {
         public static PopUpReward instance;
         public TMP_Text collectedDiamondText;

@@ -6,7 +6,7 @@ namespace Games.WordGame
     /// Settings pop-up shown and hidden by ViewOption. The overrides only forward to the base
     /// class.
     /// </summary>
-    public class PopUpSetting : UIPopUPMenu
+    public class PopUpSetting : UIPopUpMenu
     {
         public static PopUpSetting instance;
 

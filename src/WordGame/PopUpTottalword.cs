@@ -8,7 +8,7 @@ namespace Games.WordGame
     /// Found-words list with a found / total count. ViewTottalWord calls UpdateWordPool before each
     /// show.
     /// </summary>
-    public class PopUpTottalword : UIPopUPMenu
+    public class PopUpTottalword : UIPopUpMenu
     {
         public static PopUpTottalword instance;
         public Tottal_Word tottal_Word;

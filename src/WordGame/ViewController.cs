@@ -35,6 +35,7 @@ namespace Games.WordGame
             gameOver.Hide();
             inGameOptionView.Hide();
             levelProfileView.Hide();
+            inAppView.Hide();
             // The other views are hidden first, so initView opens alone at launch.
             ChangeView(initView);
         }

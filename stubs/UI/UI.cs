@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI (UnityEngine.UI: Text, Image, ScrollRect, LayoutGroup, Toggle), the
+// Stand-in for Unity's UI (UnityEngine.UI: Text, Image, ScrollRect, LayoutGroup, Toggle and its tap), the
 // EventSystems namespace that the scripts import, and TextMesh Pro's text components (TMPro).
 namespace UnityEngine.UI
 {
@@ -24,6 +24,15 @@ namespace UnityEngine.UI
     public class Toggle : Behaviour
     {
         public bool isOn = true;
+        /// <summary>Told the new value on each flip: what the Inspector wires to the toggle.</summary>
+        public System.Action<bool> onValueChanged;
+
+        /// <summary>A tap: flips isOn and tells onValueChanged.</summary>
+        public void OnPointerClick()
+        {
+            isOn = !isOn;
+            onValueChanged?.Invoke(isOn);
+        }
     }
 }
 
