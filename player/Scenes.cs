@@ -10,6 +10,7 @@ public static partial class Scenes
     {
         SceneManager.Register("Lobby", Lobby);
         SceneManager.Register("TwoZeroFourEight", TwoZeroFourEight);
+        SceneManager.Register("WORDGAME_Game", WordGame);
         foreach (string name in new[] { "HomeHexaPuzzle", "HomeRollTheBall", "MainMenuHappyGlass", "Game6", "Game7", "Game8" })
             SceneManager.Register(name, () => Make(name, null));
     }
