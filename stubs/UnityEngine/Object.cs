@@ -48,7 +48,6 @@ namespace UnityEngine
         public Transform transform { get; private set; }
         public GameObject gameObject { get { return this; } }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -143,7 +142,6 @@ namespace UnityEngine
             return StartCoroutine((IEnumerator)m.Invoke(this, null));
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() { Engine.coroutines.Where(c => c.owner == this).ToList().ForEach(c => c.done = true); }
         public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Pending(this, methodName, Time.time + time)); }
     }
 }

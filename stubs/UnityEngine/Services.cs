@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static int frameCount { get; private set; }
@@ -22,10 +21,9 @@ namespace UnityEngine
             frameCount++;
             unscaledDeltaTime = frame;
             deltaTime = frame * timeScale;
-            unscaledTime += frame;
             time += deltaTime;
         }
-        internal static void Reset() { timeScale = 1; time = unscaledTime = deltaTime = unscaledDeltaTime = 0; frameCount = 0; }
+        internal static void Reset() { timeScale = 1; time = deltaTime = unscaledDeltaTime = 0; frameCount = 0; }
     }
 
     public enum KeyCode { None, Escape }
