@@ -107,7 +107,7 @@ public static class Player
 
     static void Tap(string name)
     {
-        GameObject go = Engine.Roots().SelectMany(Tree).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+        GameObject go = Engine.Roots().SelectMany(Engine.Tree).FirstOrDefault(g => g.name == name && g.activeInHierarchy);
         if (go == null) throw new ArgumentException("no active object " + name);
         Input.mousePosition = go.transform.position;
         Gesture.ShortTap(go.transform.position);
@@ -123,13 +123,6 @@ public static class Player
             case "down": return new Vector2(0, -1);
         }
         throw new ArgumentException("no direction " + word);
-    }
-
-    static System.Collections.Generic.IEnumerable<GameObject> Tree(GameObject go)
-    {
-        yield return go;
-        foreach (Transform child in go.transform)
-            foreach (GameObject g in Tree(child.gameObject)) yield return g;
     }
 
     /// <summary>The screen in words: the active objects under the path with their places (x,y from their

@@ -71,7 +71,7 @@ namespace Games.Lobby
 
         public void ShowRewardBasedVideo()
         {
-            if (rewardedAd != null && rewardedAd.CanShowAd())
+            if (IsRewardedVideoLoaded())
             {
                 rewardedAd.Show(reward => AdManager.instance.GiveReward());
                 RequestRewardBasedVideo();

@@ -168,7 +168,7 @@ namespace UnityEngine
         }
 
         /// <summary>The object and all below it, parents first.</summary>
-        internal static List<GameObject> Tree(GameObject root)
+        public static List<GameObject> Tree(GameObject root)
         {
             var list = new List<GameObject> { root };
             for (int i = 0; i < list.Count; i++)
