@@ -204,6 +204,7 @@ public class WordGameTests : PlayerTest
     [Fact]
     public void TotalWordsListsTheFoundWordsOrTheNoWordsText()
     {
+        System.IO.File.WriteAllText(System.IO.Path.Combine(Application.persistentDataPath, ConstantStrings.TOTTAL_WORD_FILE), "not json");
         Open();
         string popUp = W + "ViewTottalWord/PopUpTottalword";
         Do("click " + W + "ViewMenu OnTottalWords", "wait 0.5");

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Text.Json;
 using UnityEngine;
 
 namespace Games.WordGame
@@ -19,7 +18,7 @@ namespace Games.WordGame
             {
                 return JsonUtility.FromJson<T>(File.ReadAllText(FilePath(fileName)));
             }
-            catch (Exception e) when (e is IOException || e is JsonException)
+            catch (Exception e) when (e is IOException || e is ArgumentException)
             {
                 return null;
             }

@@ -46,9 +46,20 @@ namespace Games.WordGame
             GamePlayerPrefs.SetInt(ConstantStrings.MEGA_LEVEL_VALUE, Random.Range(diamondsData.mega_level_min, diamondsData.mega_level_max + 1));
         }
 
-        public void OnRewardAdsSetDiamondsValue() { Credit(GamePlayerPrefs.GetInt(ConstantStrings.REWARD_ADS_VALUE, 0)); }
-        public void OnMegaLevelCompletedDiamondValue() { Credit(GamePlayerPrefs.GetInt(ConstantStrings.MEGA_LEVEL_VALUE, 0)); }
-        public void OnLevelCompletedDiamondValues() { Credit(diamondsData.level_completed_diamond_value); }
+        public void OnRewardAdsSetDiamondsValue()
+        {
+            Credit(GamePlayerPrefs.GetInt(ConstantStrings.REWARD_ADS_VALUE, 0));
+        }
+
+        public void OnMegaLevelCompletedDiamondValue()
+        {
+            Credit(GamePlayerPrefs.GetInt(ConstantStrings.MEGA_LEVEL_VALUE, 0));
+        }
+
+        public void OnLevelCompletedDiamondValues()
+        {
+            Credit(diamondsData.level_completed_diamond_value);
+        }
 
         public bool IsHintAvailaible()
         {

@@ -22,10 +22,25 @@ namespace Games.WordGame
             music.Play();
         }
 
-        public void ClickPlay() { Play(click); }
-        public void ErrorSFX() { Play(error); }
-        public void ShufflePlay() { Play(shuffle); }
-        public void WiningSoundPlay() { Play(win); }
+        public void ClickPlay()
+        {
+            Play(click);
+        }
+
+        public void ErrorSFX()
+        {
+            Play(error);
+        }
+
+        public void ShufflePlay()
+        {
+            Play(shuffle);
+        }
+
+        public void WiningSoundPlay()
+        {
+            Play(win);
+        }
 
         public void SetVolume()
         {

@@ -17,8 +17,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward
     {
-        public string Type = "reward";
-        public double Amount = 1;
     }
 
     public class InterstitialAd

@@ -73,7 +73,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool mute;
-        public float volume = 1;
         public void Play() { Engine.Print("AudioSource " + name + " plays " + (clip == null ? "nothing" : clip.name) + (mute ? " (muted)" : "")); }
     }
 }

@@ -95,7 +95,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
         public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
         public Component GetComponentInChildren(Type type)
         {
             return Engine.Tree(this).Where(g => g.activeInHierarchy).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
@@ -107,11 +106,8 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public Component GetComponentInChildren(Type type) { return gameObject.GetComponentInChildren(type); }
     }
 

@@ -43,7 +43,7 @@ namespace UnityEngine
         public static void Log(object message) { Engine.Print(message == null ? "Null" : message.ToString()); }
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
@@ -98,7 +98,11 @@ namespace UnityEngine
     {
         static readonly JsonSerializerOptions options = new JsonSerializerOptions { IncludeFields = true };
         public static string ToJson(object obj) { return JsonSerializer.Serialize(obj, obj.GetType(), options); }
-        public static T FromJson<T>(string json) { return JsonSerializer.Deserialize<T>(json, options); }
+        public static T FromJson<T>(string json)
+        {
+            try { return JsonSerializer.Deserialize<T>(json, options); }
+            catch (JsonException e) { throw new ArgumentException("JSON parse error: " + e.Message, e); }
+        }
     }
 
     public static class Resources
