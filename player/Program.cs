@@ -78,11 +78,11 @@ public static class Player
     }
 
     /// <summary>What a button does: calls the method on the component that has it, unless a CanvasGroup
-    /// over it blocks no raycasts.</summary>
+    /// over it blocks no raycasts; a release still reaches the button it was pressed on.</summary>
     static void Click(GameObject go, string method, string arg)
     {
         if (!go.activeInHierarchy) throw new InvalidOperationException(go.name + " is not active");
-        for (Transform t = go.transform; t != null; t = t.parent)
+        for (Transform t = go.transform; t != null && method != "OnReleased"; t = t.parent)
             if (t.GetComponent<CanvasGroup>() is CanvasGroup group && !group.blocksRaycasts) throw new InvalidOperationException(go.name + " takes no input now");
         foreach (Component c in go.GetComponents<Component>())
         {

@@ -147,9 +147,10 @@ public static partial class Scenes
         ViewRateNow rateNow = Add<ViewRateNow>("ViewRateNow", root);
         rateNow.appNameText = Tmp("AppName", rateNow.transform, "Word Game");
         Add<PopUpRateUs>("PopUpRateUs", rateNow.transform);
-        // Shown at load, its door down, until ShowLoading lifts it.
+        // Hidden until ShowLoading shows it, lifts its door and hides it again.
         ViewLoading loading = Add<ViewLoading>("ViewLoading", root);
         loading.door = Make("Door", loading.transform);
+        loading.gameObject.SetActive(false);
 
         views.mainMenuView = views.initView = menu;
         views.inGameView = game;

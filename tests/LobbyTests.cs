@@ -78,7 +78,6 @@ public class LobbyTests : PlayerTest
     {
         Seed("{\"WordGame\":{\"totalLevelCompleted\":3},\"TwoZeroFourEight\":{\"bestScore\":500}}");
         Restart();
-        InventoryManager.instance.LoadTask();
         Do("click " + Welcome + " LoadProfileView");
         Assert.Equal("BEGINNER", Find<Text>(Welcome + "/ProfileName").text);
         Assert.Equal("67%", Find<Text>(Welcome + "/TaskPercent").text);

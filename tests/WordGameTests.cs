@@ -101,13 +101,17 @@ public class WordGameTests : PlayerTest
         Do(tap + " OnButtonClick", tap + " OnReleased", tap + " OnButtonClick", tap + " OnReleased", tap + " OnButtonClick");
         Assert.True(Active(Game + "/Warning/Popup"));
         Assert.Equal(ConstantStrings.SWIPE_ERROR, Text(Game + "/Warning/Popup/Text"));
+        // The release reaches its button while the warning holds input.
+        Do(tap + " OnReleased", "wait 1");
+        Swipe("EAT");
+        Assert.Equal("EAT", Letters(1));
     }
 
     [Fact]
     public void TheLastWordCompletesTheLevelAndNextLoadsTheNextOne()
     {
         Play();
-        Swipe("EAT", "HEAT", "HEART");
+        Swipe("EAT", "HAT", "HEAT", "HEART");
         Assert.True(Active(Over));
         Assert.Equal("1", Text(Over + "/TopHUD/Level"));
         Assert.Equal("+ 25", Text(Over + "/CollectedDiamond/Text"));
@@ -115,6 +119,7 @@ public class WordGameTests : PlayerTest
         Assert.Equal(25, Diamonds);
         Do("click " + Over + " OnNextLevelButton", "wait 1.5");
         Assert.Equal("NOSET", ButtonLetters());
+        Assert.False(Find<Animator>(Game + "/ExtraButton").GetBool("isExtraNotify"));
         Assert.False(Printed("word game interstitial ad"));
         Swipe("ONE", "NOTE", "STONE");
         Do("click " + Over + " OnNextLevelButton", "click GameManager Lobby");
@@ -138,6 +143,7 @@ public class WordGameTests : PlayerTest
         Do("click " + Over + " FreeVideoInfo", "wait 1");
         Assert.True(Printed("Ads: rewarded video shown to its end"));
         Assert.Equal(drawn * 5 + 100, Diamonds);
+        Assert.False(Active(Game + "/PopUpReward"));
         // Every fifth level is a mega level.
         Assert.Equal(new[] { 5, 10 }, Enumerable.Range(1, 10).Where(level => { LevelManager.instance.selectedLevel = level - 1; return ViewGameOver.instance.IsMegaLevel(); }));
     }
@@ -234,7 +240,9 @@ public class WordGameTests : PlayerTest
     {
         Open();
         string setting = W + "ViewOption/PopUpSetting/";
-        Do("click " + W + "ViewMenu OnSetting", "wait 0.5", "click " + setting + "Sound OnPointerClick", "click " + setting + "Music OnPointerClick");
+        Do("click " + W + "ViewMenu OnSetting", "wait 0.5", "click " + setting + "Sound OnPointerClick");
+        Assert.Equal("AudioSource Effects plays click (muted)", Engine.output.Last());
+        Do("click " + setting + "Music OnPointerClick");
         Assert.False(Find<Toggle>(setting + "Sound").isOn || Find<Toggle>(setting + "Music").isOn);
         Assert.False(GamePlayerPrefs.GetBool(ConstantStrings.SOUND, true) || GamePlayerPrefs.GetBool(ConstantStrings.MUSIC, true));
         Assert.True(Find<AudioSource>(W + "SoundManager/Effects").mute && Find<AudioSource>(W + "SoundManager/Music").mute);
@@ -267,10 +275,11 @@ public class WordGameTests : PlayerTest
     }
 
     [Fact]
-    public void RewardPopUpCreditsTheDrawnAmountOnceTheGemsLand()
+    public void FreeVideoOpensTheRewardPopUpThatCreditsTheDrawnAmountOnceTheGemsLand()
     {
         Play();
-        Do("click " + Game + " ShowReward", "wait 0.5");
+        Do("click " + Game + " ShowRewardeVideo", "wait 0.5");
+        Assert.True(Printed("word game rewarded ad"));
         int drawn = PlayerPrefs.GetInt(ConstantStrings.REWARD_ADS_VALUE);
         Assert.InRange(drawn, 20, 50);
         Assert.Equal("+" + drawn, Text(Game + "/PopUpReward/Collected"));
@@ -281,18 +290,22 @@ public class WordGameTests : PlayerTest
         Do("wait 0.6");
         Assert.Null(Player.Object(Game).transform.Find("DiamondEffect(Clone)"));
         Assert.Equal(drawn.ToString(), Text(Game + "/Diamonds"));
+        Do("click " + Game + " GoToHome", "key escape", "wait 0.5");
+        Assert.True(Active(W + "ViewQuit/PopUpQuit"));
     }
 
     [Fact]
     public void BackKeyOnTheMenuOpensTheQuitPromptAndLoadingLiftsTheDoor()
     {
         Open();
+        Assert.False(Active(W + "ViewLoading"));
         Do("key escape", "wait 0.5");
         Assert.True(Active(W + "ViewQuit/PopUpQuit"));
         Do("click " + W + "ViewQuit OnCancel");
         Assert.False(Active(W + "ViewQuit"));
         Assert.True(Active(W + "ViewMenu"));
-        Do("click " + W + "ViewLoading ShowLoading " + W + "ViewTottalWord", "wait 0.6");
+        Find<ViewLoading>(W + "ViewLoading").ShowLoading(Find<Games.UIView>(W + "ViewTottalWord"));
+        Do("wait 0.6");
         Assert.True(Active(W + "ViewTottalWord"));
         Assert.InRange(Player.Object(W + "ViewLoading/Door").transform.position.y, 1, 14);
         Do("wait 1");

@@ -28,6 +28,14 @@ namespace Games.Lobby
         }
 
         /// <summary>
+        /// The tasks check the saved statistics at start, as on each return from a game.
+        /// </summary>
+        private void Start()
+        {
+            InventoryManager.instance.LoadTask();
+        }
+
+        /// <summary>
         /// The level after the current one; TALENTED stays TALENTED.
         /// </summary>
         public ProfileLevel NextProfile()

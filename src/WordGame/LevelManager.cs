@@ -74,6 +74,7 @@ namespace Games.WordGame
             answerWordList = level.answer_words;
             extraWordList = level.extra_words;
             foundExtraWords.Clear();
+            ExtraButtonUI.instance.DisableNotification();
             swipeButtonLettersArray = level.letters.ToCharArray();
             UIButtonController.instance.UIButtonTextSet();
             WordUIView.instance.CreateWords(answerWordList);

@@ -54,6 +54,7 @@ namespace Games.WordGame
 
         void Play(AudioClip clip)
         {
+            SetVolume();
             effects.clip = clip;
             effects.Play();
         }

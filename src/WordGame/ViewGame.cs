@@ -1,4 +1,5 @@
 using DG.Tweening;
+using Games.Lobby;
 using UnityEngine;
 
 namespace Games.WordGame
@@ -84,6 +85,7 @@ namespace Games.WordGame
             if (!LevelManager.instance.isLevelCompeleted)
             {
                 EscapeManager.isPopUp = true;
+                AdManager.instance.ShowRewardedAd(GameMode.WordGame);
             }
         }
 
@@ -99,6 +101,25 @@ namespace Games.WordGame
         public void ShowReward()
         {
             PopUpReward.instance.Show(true);
+        }
+
+        private void OnEnable()
+        {
+            AdManager.instance.RewardSuccessful += ReWarded;
+        }
+
+        private void OnDisable()
+        {
+            AdManager.instance.RewardSuccessful -= ReWarded;
+        }
+
+        public void ReWarded(GameMode mode)
+        {
+            // The level-complete screen's free video keeps its own reward.
+            if (!LevelManager.instance.isLevelCompeleted)
+            {
+                ShowReward();
+            }
         }
 
         /// <summary>
