@@ -43,6 +43,8 @@ public class LobbyTests : PlayerTest
         Do("wait 1");
         Assert.False(Player.Object("Canvas/ViewGameLoader").activeInHierarchy);
         Assert.True(GameManager.instance.canGameLoad);
+        Do("click GameManager Lobby", "click " + Welcome + " HappyGlassClicked");
+        Assert.Equal(GameMode.HappyGlass, GameManager.instance.currentGame);
     }
 
     [Fact]
@@ -53,6 +55,7 @@ public class LobbyTests : PlayerTest
         Do("wait 2");
         Assert.True(SceneManager.GetSceneByName("Game6").isLoaded);
         Assert.False(SceneManager.GetSceneByName("Game7").isLoaded);
+        Assert.Equal(GameMode.Game6, GameManager.instance.currentGame);
     }
 
     [Fact]
@@ -60,7 +63,9 @@ public class LobbyTests : PlayerTest
     {
         Seed("{\"WordGame\":{\"totalLevelCompleted\":3},\"TwoZeroFourEight\":{\"bestScore\":500}}");
         Restart();
-        Do("click " + Welcome + " Game6Clicked", "wait 2", "click GameManager Lobby", "wait 0.1");
+        Do("click " + Welcome + " Game6Clicked", "wait 2");
+        Assert.Equal(GameMode.Game6, GameManager.instance.currentGame);
+        Do("click GameManager Lobby", "wait 0.1");
         Assert.Equal(ProfileLevel.BEGINNER, Profile.instance.profileLevel);
         Assert.False(SceneManager.GetSceneByName("Game6").isLoaded);
         Assert.Equal("Lobby", SceneManager.GetActiveScene().name);

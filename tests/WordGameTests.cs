@@ -149,6 +149,19 @@ public class WordGameTests : PlayerTest
     }
 
     [Fact]
+    public void AFiveTimesVideoAfterAnEarlierFreeVideoStillPaysFiveTimes()
+    {
+        Play(levelReached: 3);
+        Swipe("ART", "STAR", "STAIR");
+        Do("click " + Over + " FreeVideoInfo", "wait 1", "click " + Over + " OnNextLevelButton", "wait 1.5");
+        Assert.Equal(125, Diamonds);
+        Swipe("SIN", "RING", "RINGS");
+        int drawn = PlayerPrefs.GetInt(ConstantStrings.MEGA_LEVEL_VALUE);
+        Do("click AdManager ShowRewardedAd WordGame", "wait 3");
+        Assert.Equal(125 + drawn * 5, Diamonds);
+    }
+
+    [Fact]
     public void HintShowsTheNextLetterForTheFreeHintThenDiamondsThenOpensTheStore()
     {
         GamePlayerPrefs.SetBool(ConstantStrings.FREEHITNT, true);
@@ -265,12 +278,15 @@ public class WordGameTests : PlayerTest
         Do("click " + W + "ViewInGameOption OnSettingButton");
         Assert.True(Active(W + "ViewOption"));
         Assert.False(Active(W + "ViewInGameOption"));
-        Do("click " + W + "ViewOption OnClose", "click " + Game + " ShowGameOption", "click " + W + "ViewInGameOption OnHomeButton");
+        Do("click " + W + "ViewOption OnClose");
+        Assert.True(Active(Game) && !Active(W + "ViewMenu"));
+        Do("click " + Game + " ShowGameOption", "click " + W + "ViewInGameOption OnHomeButton");
         Assert.False(Active(Game));
         Do("click " + W + "ViewMenu OnShowRating", "wait 0.5", "click " + W + "ViewRateNow OnRateNowButtonClick");
         Assert.True(Printed("Application.OpenURL: https://play.google.com/store/apps/details?id="));
         Do("click " + W + "ViewRateNow OnLaterButtonClick");
         Assert.False(Active(W + "ViewRateNow"));
+        Assert.DoesNotContain(ViewRateNow.instance, ViewController.instance.stackUIList);
         Assert.True(Active(W + "ViewMenu"));
     }
 

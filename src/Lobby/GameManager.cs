@@ -27,6 +27,7 @@ namespace Games.Lobby
                 return;
             }
             canGameLoad = false;
+            currentGame = mode;
             StartCoroutine(LoadGame(sceneName));
         }
 

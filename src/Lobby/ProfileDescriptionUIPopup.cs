@@ -364,7 +364,7 @@ namespace Games.Lobby
             {
                 GameManager.instance.currentGame = GameMode.HappyGlass;
                 FirebaseManager.instance.SubmitGameStartedLogFireBaseEvent(GameMode.HappyGlass);
-                GameManager.instance.StartGame(GameMode.RollTheBall, SceneName.MainMenuHappyGlass.ToString());
+                GameManager.instance.StartGame(GameMode.HappyGlass, SceneName.MainMenuHappyGlass.ToString());
                 InventoryManager.instance.gameStatistitcs.UpdateGamePlayedEntry(GameMode.HappyGlass);
             }
             public void WordGameClicked()
@@ -385,7 +385,7 @@ namespace Games.Lobby
             {
                 GameManager.instance.currentGame = GameMode.Game6;
                 FirebaseManager.instance.SubmitGameStartedLogFireBaseEvent(GameMode.Game6);
-                GameManager.instance.StartGame(GameMode.TwoZeroFourEight, SceneName.Game6.ToString());
+                GameManager.instance.StartGame(GameMode.Game6, SceneName.Game6.ToString());
                 InventoryManager.instance.gameStatistitcs.UpdateGamePlayedEntry(GameMode.Game6);
         }
             public void Game7Clicked()

@@ -19,9 +19,9 @@ namespace Games.TwoZeroFourEight
 				PlayerPrefs.SetInt("HighScore", Gameplay_Script.LevelScore);
 				num = Gameplay_Script.LevelScore;
 			}
-			// Format "##,#" groups thousands, e.g. 12345 becomes "12,345".
-			transform.Find("txt_score").GetComponent<TextMesh>().text = Gameplay_Script.LevelScore.ToString("##,#", System.Globalization.CultureInfo.InvariantCulture);
-			transform.Find("txt_bestscore").GetComponent<TextMesh>().text = num.ToString("##,#", System.Globalization.CultureInfo.InvariantCulture);
+			// Format "#,0" groups thousands, e.g. 12345 becomes "12,345", and shows 0 as "0".
+			transform.Find("txt_score").GetComponent<TextMesh>().text = Gameplay_Script.LevelScore.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
+			transform.Find("txt_bestscore").GetComponent<TextMesh>().text = num.ToString("#,0", System.Globalization.CultureInfo.InvariantCulture);
 
 			// The stored value 0, 1 or 2 rotates between rewarded video, other video and
 			// interstitial; each branch sets the next state.

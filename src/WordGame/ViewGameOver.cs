@@ -180,9 +180,10 @@ namespace Games.WordGame
 
         public void ReWarded(GameMode mode)
         {
-            // isOneHint is set by FreeVideoInfo and gives a flat 100 instead of the 5x amount.
+            // isOneHint is set by FreeVideoInfo and gives a flat 100 instead of the 5x amount, once.
             if (isOneHint)
             {
+                isOneHint = false;
                 reward = 100;
                 StartCoroutine(DimondTextEffectCoroutine(GamePlayerPrefs.GetInt(ConstantStrings.MEGA_LEVEL_VALUE, 0), 100));
             }

@@ -30,10 +30,14 @@ namespace Games.WordGame
 
         public void OnClose()
         {
-            // The pop comes before ViewMenu.Show, which pushes the menu again.
+            // The pop comes before ViewMenu.Show, which pushes the menu again. Opened from the play
+            // screen, it closes back to the game.
             ViewController.instance.stackUIList.Pop();
             SoundManager.instance.ClickPlay();
-            ViewMenu.instance.Show();
+            if (ViewController.instance.stackUIList.Peek() == ViewController.instance.mainMenuView)
+            {
+                ViewMenu.instance.Show();
+            }
             Hide();
         }
 

@@ -49,7 +49,8 @@ namespace Games.WordGame
 
         public void OnLaterButtonClick()
         {
-            // The menu shows before this view hides.
+            // The entry is popped and the menu shows before this view hides.
+            ViewController.instance.stackUIList.Pop();
             ViewMenu.instance.Show();
             Hide();
         }
