@@ -103,9 +103,9 @@ namespace Games.TwoZeroFourEight
 		{
 			// Destroy takes effect at the end of the frame, so the old tiles are still children of
 			// Grid while this method runs.
-			foreach (Transform transform in this.Grid.transform)
+			foreach (Transform tile in this.Grid.transform)
 			{
-				UnityEngine.Object.Destroy(transform.gameObject);
+				UnityEngine.Object.Destroy(tile.gameObject);
 			}
 			this.Empty_Tile_List.Clear();
 			this.Fill_Tile_List.Clear();
@@ -130,13 +130,12 @@ namespace Games.TwoZeroFourEight
 					}
 				}
 			}
-			GameObject gameObject = base.transform.Find("Gameover").gameObject;
-			if (gameObject.transform.Find("Tile(Clone)") != null)
+			GameObject gameOver = base.transform.Find("Gameover").gameObject;
+			if (gameOver.transform.Find("Tile(Clone)") != null)
 			{
-				GameObject gameObject2 = gameObject.transform.Find("Tile(Clone)").gameObject;
-				UnityEngine.Object.Destroy(gameObject2);
+				UnityEngine.Object.Destroy(gameOver.transform.Find("Tile(Clone)").gameObject);
 			}
-			gameObject.SetActive(false);
+			gameOver.SetActive(false);
 			this.isMove = true;
 			// isHelp is 0 before the help screen is first shown, 1 while Start has just shown it,
 			// and 2 after. With 1, play mode stays off until the help screen is tapped away.
@@ -361,63 +360,63 @@ namespace Games.TwoZeroFourEight
 		private void swiftTile(int p, int q, int x, int y)
 		{
 			this.isMove = true;
-			float num = (float)y;
-			float num2 = (float)x;
-			float num3 = (float)q;
-			float num4 = (float)p;
-			num -= 2f;
-			if (num2 == 3f)
+			float fromColumn = y;
+			float fromRow = x;
+			float toColumn = q;
+			float toRow = p;
+			fromColumn -= 2f;
+			if (fromRow == 3f)
 			{
-				num2 = 0f;
+				fromRow = 0f;
 			}
-			else if (num2 == 2f)
+			else if (fromRow == 2f)
 			{
-				num2 = 1f;
+				fromRow = 1f;
 			}
-			else if (num2 == 1f)
+			else if (fromRow == 1f)
 			{
-				num2 = 2f;
+				fromRow = 2f;
 			}
-			else if (num2 == 0f)
+			else if (fromRow == 0f)
 			{
-				num2 = 3f;
+				fromRow = 3f;
 			}
-			num2 -= 2f;
-			float num5 = (float)((2f * num + 1f) * 0.7);
-			float num6 = (float)((2f * num2 + 1f) * 0.7);
-			num3 -= 2f;
-			if (num4 == 3f)
+			fromRow -= 2f;
+			float fromX = (float)((2f * fromColumn + 1f) * 0.7);
+			float fromY = (float)((2f * fromRow + 1f) * 0.7);
+			toColumn -= 2f;
+			if (toRow == 3f)
 			{
-				num4 = 0f;
+				toRow = 0f;
 			}
-			else if (num4 == 2f)
+			else if (toRow == 2f)
 			{
-				num4 = 1f;
+				toRow = 1f;
 			}
-			else if (num4 == 1f)
+			else if (toRow == 1f)
 			{
-				num4 = 2f;
+				toRow = 2f;
 			}
-			else if (num4 == 0f)
+			else if (toRow == 0f)
 			{
-				num4 = 3f;
+				toRow = 3f;
 			}
-			num4 -= 2f;
-			float num7 = (float)((2f * num3 + 1f) * 0.7);
-			float num8 = (float)((2f * num4 + 1f) * 0.7);
+			toRow -= 2f;
+			float toX = (float)((2f * toColumn + 1f) * 0.7);
+			float toY = (float)((2f * toRow + 1f) * 0.7);
 			// The tile is found by exact float equality on its world position, so this only works
 			// while the Grid sits where local and world positions give these same values and no
 			// tile is caught mid-tween.
-			foreach (Transform transform in this.Grid.transform)
+			foreach (Transform tile in this.Grid.transform)
 			{
-				if (transform.position.x == num5 && transform.position.y == num6)
+				if (tile.position.x == fromX && tile.position.y == fromY)
 				{
-					iTween.MoveTo(transform.gameObject, iTween.Hash(new object[]
+					iTween.MoveTo(tile.gameObject, iTween.Hash(new object[]
 					{
 						"x",
-						num7,
+						toX,
 						"y",
-						num8,
+						toY,
 						"time",
 						0.2f,
 						"looptype",
@@ -429,7 +428,7 @@ namespace Games.TwoZeroFourEight
 						"oncompletetarget",
 						base.transform.gameObject,
 						"oncompleteparams",
-						transform
+						tile
 					}));
 					// Only the first tile at that spot is moved; the board array has already been
 					// updated by the caller.
@@ -471,10 +470,10 @@ namespace Games.TwoZeroFourEight
 		private IEnumerator mergeTile(int p, int q, int x, int y, int final_value)
 		{
 			this.isMove = true;
-			float x_Position = (float)y;
-			float y_Position = (float)x;
-			float p1 = (float)q;
-			float q1 = (float)p;
+			float x_Position = y;
+			float y_Position = x;
+			float p1 = q;
+			float q1 = p;
 			// Same cell-to-position mapping as swiftTile. For example, cell (0, 3) becomes x =
 			// 2.1, y = 2.1.
 			x_Position -= 2f;
@@ -561,7 +560,6 @@ namespace Games.TwoZeroFourEight
 					{
 						if (t.position.y == qPosition)
 						{
-							tk2dSprite sp = t.GetComponent<tk2dSprite>();
 							TextMesh txtNo = t.Find("txtNo").transform.GetComponent<TextMesh>();
 							// The short wait lets the sliding tile get under way before the
 							// target's number changes. Because of this yield, the enumerator is
@@ -581,8 +579,6 @@ namespace Games.TwoZeroFourEight
 							}
 							
 							UIManager.UIinstance.Joint_Jelly_Sound();
-							GameObject txtanim = null;
-							GameObject go = null;
 							string newTileName = string.Empty;
 							// A tile's colour and name depend on its value. 4 through 2048 use the
 							// inspector colours; values above 2048 keep their previous colour.
@@ -766,10 +762,10 @@ namespace Games.TwoZeroFourEight
 				if (this.Empty_Tile_List.Count > 0)
 				{
 					int index = UnityEngine.Random.Range(0, this.Empty_Tile_List.Count);
-					GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefebs/GamePlay/Tile"));
-					gameObject.transform.parent = this.Grid.transform;
-					gameObject.transform.localScale = Vector3.zero;
-					iTween.ScaleTo(gameObject, iTween.Hash(new object[]
+					GameObject tile = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefebs/GamePlay/Tile"));
+					tile.transform.parent = this.Grid.transform;
+					tile.transform.localScale = Vector3.zero;
+					iTween.ScaleTo(tile, iTween.Hash(new object[]
 					{
 						"x",
 						0.96f,
@@ -782,68 +778,64 @@ namespace Games.TwoZeroFourEight
 					}));
 					// Row and column become a local position as in swiftTile. The z set per row (0
 					// at the top row, down to -0.3 at the bottom row) keeps lower rows in front.
-					float num = (float)this.Empty_Tile_List[index].j;
-					float num2 = (float)this.Empty_Tile_List[index].i;
-					num -= 2f;
-					if (num2 == 3f)
+					float column = this.Empty_Tile_List[index].j;
+					float row = this.Empty_Tile_List[index].i;
+					column -= 2f;
+					if (row == 3f)
 					{
-						num2 = 0f;
-						gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, -0.3f);
+						row = 0f;
+						tile.transform.localPosition = new Vector3(tile.transform.localPosition.x, tile.transform.localPosition.y, -0.3f);
 					}
-					else if (num2 == 2f)
+					else if (row == 2f)
 					{
-						num2 = 1f;
-						gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, -0.2f);
+						row = 1f;
+						tile.transform.localPosition = new Vector3(tile.transform.localPosition.x, tile.transform.localPosition.y, -0.2f);
 					}
-					else if (num2 == 1f)
+					else if (row == 1f)
 					{
-						num2 = 2f;
-						gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, -0.1f);
+						row = 2f;
+						tile.transform.localPosition = new Vector3(tile.transform.localPosition.x, tile.transform.localPosition.y, -0.1f);
 					}
-					else if (num2 == 0f)
+					else if (row == 0f)
 					{
-						num2 = 3f;
-						gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y, 0f);
+						row = 3f;
+						tile.transform.localPosition = new Vector3(tile.transform.localPosition.x, tile.transform.localPosition.y, 0f);
 					}
-					num2 -= 2f;
-					float x = (float)((2f * num + 1f) * 0.7);
-					float y = (float)((2f * num2 + 1f) * 0.7);
-					gameObject.transform.localPosition = new Vector3(x, y, gameObject.transform.localPosition.z);
-					// Random.Range with ints excludes the upper bound, so num3 is 1 to 6. A 4
+					row -= 2f;
+					float x = (float)((2f * column + 1f) * 0.7);
+					float y = (float)((2f * row + 1f) * 0.7);
+					tile.transform.localPosition = new Vector3(x, y, tile.transform.localPosition.z);
+					// Random.Range with ints excludes the upper bound, so the roll is 1 to 6. A 4
 					// therefore appears 1 time in 6 and a 2 otherwise.
-					int num3 = UnityEngine.Random.Range(1, 7);
-					if (num3 != 1)
+					if (UnityEngine.Random.Range(1, 7) != 1)
 					{
 						this.Tile[this.Empty_Tile_List[index].i, this.Empty_Tile_List[index].j] = 2;
-						TextMesh component = gameObject.transform.Find("txtNo").transform.GetComponent<TextMesh>();
-						component.text = "2";
-						gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color = two;
+						tile.transform.Find("txtNo").transform.GetComponent<TextMesh>().text = "2";
+						tile.transform.GetChild(0).GetComponent<tk2dSprite>().color = two;
 					}
 					else
 					{
 						this.Tile[this.Empty_Tile_List[index].i, this.Empty_Tile_List[index].j] = 4;
-						TextMesh component2 = gameObject.transform.Find("txtNo").transform.GetComponent<TextMesh>();
-						tk2dSprite component3 = gameObject.transform.GetComponent<tk2dSprite>();
-						component2.text = "4";
-						gameObject.transform.GetChild(0).GetComponent<tk2dSprite>().color = four;
+						tile.transform.Find("txtNo").transform.GetComponent<TextMesh>().text = "4";
+						tile.transform.GetChild(0).GetComponent<tk2dSprite>().color = four;
 					}
 					// The lists are rebuilt after placing the tile, so Empty_Tile_List.Count is
 					// zero only when the board is full. The game-over check below relies on that.
 					this.Empty_Tile_List.Clear();
 					this.Fill_Tile_List.Clear();
-					int num4 = 0;
+					int cellNumber = 0;
 					for (int k = 0; k < 4; k++)
 					{
 						for (int l = 0; l < 4; l++)
 						{
-							num4++;
+							cellNumber++;
 							if (this.Tile[k, l] == 0)
 							{
 								this.Empty_Tile_List.Add(new Tiles(k, l, this.Tile[k, l], null));
 							}
 							else
 							{
-								this.Fill_Tile_List.Add(new Tiles(k, l, num4, gameObject));
+								this.Fill_Tile_List.Add(new Tiles(k, l, cellNumber, tile));
 							}
 						}
 					}
@@ -861,66 +853,64 @@ namespace Games.TwoZeroFourEight
 			{
 				this.isMove = false;
 				Constants.isGamePlayMode = false;
-				GameObject gameObject2 = base.transform.Find("Gameover").gameObject;
-				gameObject2.SetActive(true);
+				base.transform.Find("Gameover").gameObject.SetActive(true);
 				// Finds the highest tile on the board. Cells are never negative, so 0 stays only
 				// for an empty board and then maps to the default name.
-				int num5 = 0;
+				int highestTile = 0;
 				for (int m = 0; m < 4; m++)
 				{
 					for (int n = 0; n < 4; n++)
 					{
-						if (this.Tile[m, n] != 0 && this.Tile[m, n] > num5)
+						if (this.Tile[m, n] != 0 && this.Tile[m, n] > highestTile)
 						{
-							num5 = this.Tile[m, n];
+							highestTile = this.Tile[m, n];
 						}
 					}
 				}
-				string text = string.Empty;
-				switch (num5)
+				string tileName = string.Empty;
+				switch (highestTile)
 				{
 				case 4:
-					text = "yellow1";
+					tileName = "yellow1";
 					break;
 				case 8:
-					text = "yellow2";
+					tileName = "yellow2";
 					break;
 				case 16:
-					text = "yellow3";
+					tileName = "yellow3";
 					break;
 				case 32:
-					text = "green1";
+					tileName = "green1";
 					break;
 				case 64:
-					text = "green2";
+					tileName = "green2";
 					break;
 				case 128:
-					text = "green3";
+					tileName = "green3";
 					break;
 				case 256:
-					text = "blue1";
+					tileName = "blue1";
 					break;
 				case 512:
-					text = "blue2";
+					tileName = "blue2";
 					break;
 				case 1024:
-					text = "blue3";
+					tileName = "blue3";
 					break;
 				case 2048:
-					text = "pink1";
+					tileName = "pink1";
 					break;
 				case 4096:
-					text = "pink2";
+					tileName = "pink2";
 					break;
 				case 8192:
-					text = "pink3";
+					tileName = "pink3";
 					break;
 				default:
-					text = "Blue06";
+					tileName = "Blue06";
 					break;
 				}
-				if ((UIManager.UIinstance.isInternetAvailable()))
-				
+				if (UIManager.UIinstance.isInternetAvailable())
 				{
 					// Counts finished games: first up to 10 in achive_10, then up to 20 in
 					// achive_20. Nothing is counted without a connection.
@@ -932,10 +922,10 @@ namespace Games.TwoZeroFourEight
 					{
 						PlayerPrefs.SetInt("achive_20", PlayerPrefs.GetInt("achive_20", 0) + 1);
 					}
-					int @int = PlayerPrefs.GetInt("HighScore", 0);
-					if (Gameplay_Script.LevelScore > @int)
+					int highScore = PlayerPrefs.GetInt("HighScore", 0);
+					if (Gameplay_Script.LevelScore > highScore)
 					{
-						@int = Gameplay_Script.LevelScore;
+						highScore = Gameplay_Script.LevelScore;
 					}
 				}
 			}
