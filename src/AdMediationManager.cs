@@ -6,10 +6,6 @@ public class AdMediationManager : MonoBehaviour
     /// </summary>
     public string adId = string.Empty;
 
-    public AdMediationManager()
-    {
-    }
-
     // Start is called before the first frame update
     void Start()
     {

@@ -59,8 +59,8 @@ namespace Games.Lobby
 
             do
             {
-                int x = (int)Profile.instance.profileLevel;
-                LevelAchievement currentLevel = levelAchievementLists[x];
+                int profileLevel = (int)Profile.instance.profileLevel;
+                LevelAchievement currentLevel = levelAchievementLists[profileLevel];
                 currentLevel.Activate();
                 isComplete = true;
                 foreach (Task task in currentLevel.taskList)

@@ -58,9 +58,9 @@ namespace Games.Lobby
             /// </summary>
             public void ResetData()
             {
-            foreach(TaskInformation taskInformation in taskInformationList)
+            foreach(TaskInformation row in taskInformationList)
             {
-                Destroy(taskInformation.gameObject);
+                Destroy(row.gameObject);
             }
             taskInformationList.Clear();
             scrollRect.enabled = false;
@@ -72,22 +72,17 @@ namespace Games.Lobby
             /// </summary>
             public void FillData()
             {
-            string infoText = string.Empty;
-            bool infoTick = false;
             // The profile level's numeric value is used as an index into levelAchievementLists, so
             // it must lie within that collection's range.
             int profileLevel = (int)Profile.instance.profileLevel;
             LevelAchievement levelAchievement = InventoryManager.instance.levelAchievementLists[profileLevel];
             profileName.text = levelAchievement.profile.ToString();
-            foreach(Task info in levelAchievement.taskList)
+            foreach(Task task in levelAchievement.taskList)
             {
-                infoText = info.taskInfo;
-                infoTick = info.isTaskCompleted;
-                // This local hides the static instance field; only the new row is meant here. Each
-                // row is tracked so ResetData can destroy it.
-                TaskInformation instance = Instantiate(taskInformation, parentInfo);
-                taskInformationList.Add(instance);
-                instance.SetData(infoTick, infoText);
+                // Each row is tracked so ResetData can destroy it.
+                TaskInformation row = Instantiate(taskInformation, parentInfo);
+                taskInformationList.Add(row);
+                row.SetData(task.isTaskCompleted, task.taskInfo);
             }
             }
 
@@ -426,7 +421,7 @@ namespace Games.Lobby
             // so the label is cleared and the bar emptied instead.
             if (total != 0)
             {
-                float percentage = ((float)count / (float)total) * 100;
+                float percentage = ((float)count / total) * 100;
                 totalTaskCompletedInPercent.text = percentage.ToString("0") + "%";
                 filledImageTotalTaskCompleted.fillAmount = percentage / 100;
             }
