@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The word game's jobs, played through the player from the lobby, then its rules.</summary>
+/// <summary>The word game, played through the player from the lobby, then its rules.</summary>
 public class WordGameTests : PlayerTest
 {
     const string W = "WordGame/", Game = W + "ViewGame", Hud = Game + "/BottomHUD", Over = W + "ViewGameOver";

@@ -116,7 +116,7 @@ namespace Games.WordGame
             // frame.
             delay = .8f;
 
-            complimentText.text = text.ToString();
+            complimentText.text = text;
             ShowPopUP(compliment);
             // From() animates from 0 up to the current scale, so the pop-up grows in.
             complimentLight.transform.DOScale(0, 1f).From();

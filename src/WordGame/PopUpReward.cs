@@ -66,16 +66,16 @@ namespace Games.WordGame
             ViewGame.instance.DisableUI();
 
             // Diamond effect
-            GameObject temp = Instantiate(DiamondEffect);
-            temp.transform.SetParent(rootHolderObject.transform, false);
+            GameObject diamond = Instantiate(DiamondEffect);
+            diamond.transform.SetParent(rootHolderObject.transform, false);
             // From() grows the effect from scale 0 to its prefab scale over 0.2 s.
-            temp.transform.DOScale(0, .20f).From();
+            diamond.transform.DOScale(0, .20f).From();
 
             yield return new WaitForSeconds(.30f);
 
-            temp.transform.DOMove(target.position, .8f).OnComplete(() =>
+            diamond.transform.DOMove(target.position, .8f).OnComplete(() =>
             {
-                Destroy(temp);
+                Destroy(diamond);
                 GameCurrency.instance.OnRewardAdsSetDiamondsValue();
                 // Enable UI Around the Collect Buttons
                 ViewGame.instance.EnableUI();

@@ -118,7 +118,7 @@ namespace Games.WordGame
             }
             else
             {
-                hintButtonText.text = "100";
+                hintButtonText.text = GameCurrency.hintPrice.ToString();
                 diamondObject.SetActive(true);
             }
         }

@@ -130,7 +130,7 @@ namespace Games.WordGame
             yield return new WaitForSeconds(0.1f);
             for (int i = 0; i < buttonControllers.Count; i++)
             {
-                Transform swipeButton = SwipeButtonRandomPath();
+                Transform swipeButtonPath = SwipeButtonRandomPath();
                 // A new sequence is made for each button and only the last is kept in _sequence,
                 // so Kill reaches only that one. Each OnComplete clears the flag and unblocks
                 // input.
@@ -143,7 +143,7 @@ namespace Games.WordGame
                 _sequence.Join(buttonControllers[i].transform.DOBlendableLocalRotateBy(new Vector3(0, 0, 720), 0.3f, RotateMode.LocalAxisAdd));
                 // Each button gathers at the pivot while spinning 720 degrees, then moves to a
                 // position taken from the path list.
-                _sequence.Append(buttonControllers[i].transform.DOMove(swipeButton.transform.position, 0.2f));
+                _sequence.Append(buttonControllers[i].transform.DOMove(swipeButtonPath.transform.position, 0.2f));
 
             }
 
